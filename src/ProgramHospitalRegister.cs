@@ -73,7 +73,7 @@ namespace HospitalRegister
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             // Only certificates with no policy errors are accepted for HTTPS calls in this
             // process.
-            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)((sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None);
+            ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             if (!IsRunDebug)
@@ -87,10 +87,10 @@ namespace HospitalRegister
                     Application.Exit();
                 }
                 else
-                    Application.Run((Form)new FrmMain());
+                    Application.Run(new FrmMain());
             }
             else
-                Application.Run((Form)new FrmMain());
+                Application.Run(new FrmMain());
         }
 
         private enum WindowShowStyle : uint
