@@ -63,12 +63,11 @@ namespace HospitalRegister
         private static void Main(string[] args)
         {
             setSystem();
-            int fontAdded = -1;
             // Add the font to the system table
-            fontAdded = AddFontResourceA(@"C:\Windows\Fonts\IDAutomationSC128M.TTF");
-            fontAdded = AddFontResourceA(@"C:\Windows\Fonts\C39HRP36DLTT.TTF");
-            fontAdded = AddFontResourceA(@"C:\Windows\Fonts\FRE3OF9X.TTF");
-            fontAdded = AddFontResourceA(@"C:\Windows\Fonts\BarcodeFont.ttf");
+            AddFontResourceA(@"C:\Windows\Fonts\IDAutomationSC128M.TTF");
+            AddFontResourceA(@"C:\Windows\Fonts\C39HRP36DLTT.TTF");
+            AddFontResourceA(@"C:\Windows\Fonts\FRE3OF9X.TTF");
+            AddFontResourceA(@"C:\Windows\Fonts\BarcodeFont.ttf");
             ServicePointManager.Expect100Continue = true;
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             // Only certificates with no policy errors are accepted for HTTPS calls in this
